@@ -39,6 +39,8 @@ namespace Subiekt_excel_import
             System.Threading.Thread.CurrentThread.Priority = System.Threading.ThreadPriority.Highest;
             InsERT.Towar towar = null;
             InsERT.TowaryManager tMan = sub.TowaryManager;
+            // importWorker runs this loop too: every row then makes a new product.
+            bool tylkoImport = worker == importWorker;
 
             for (int i = 0; i < dTable.Rows.Count; i++)
             {
@@ -54,13 +56,15 @@ namespace Subiekt_excel_import
                     break;
                 }
                 // typ starts true, meaning "update an existing product". Each lookup below sets it
-                // to false when nothing matches, and the row then creates a new product.
+                // to false when nothing matches, and the row then creates a new product. An import
+                // looks the product up only to refuse one that exists.
                 WiadomoscDoBG wiadomosc = new WiadomoscDoBG()
                 {
-                    typ = true
+                    typ = !tylkoImport || checkBoxNieImportujGdyIstnieje.Checked
                 };
                 try
                 {
+                    if (wiadomosc.typ)
                     // Each key case uses the first column whose mapping in dataGridView1 names
                     // that key. If no column is mapped to it, typ stays true and towar is not
                     // reassigned by this row.
@@ -262,6 +266,12 @@ namespace Subiekt_excel_import
 
                                 break;
                             }
+                    }
+                    if (tylkoImport && wiadomosc.typ)
+                    {
+                        wiadomosc.symbolTw = towar.Symbol;
+                        wiadomosc.nazwaTw = towar.Nazwa;
+                        throw new SystemException("Towar o takim kluczu (" + kluczUpdatu + ") już istnieje - nie zaimportowano; ");
                     }
                     if (wiadomosc.typ)
                     {
@@ -627,6 +637,29 @@ namespace Subiekt_excel_import
 
             }
 
+        }
+    }
+
+    static class Program
+    {
+        /// <summary>
+        /// Starts the wizard for the NIP given as the first argument ("demo" without one); the
+        /// licence service decides whether it runs in demo mode.
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            string nip = args.Length > 0 ? args[0] : "demo";
+            bool demo = !UstawieniaGlobalne.CzyWaznaLicencja(nip);
+            try
+            {
+                Application.Run(new Wizard(demo, nip));
+            }
+            catch (Exception x)
+            {
+                MessageBox.Show(x.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
     }
 }

@@ -18,6 +18,7 @@ using System.Runtime.InteropServices;
 using ADODB;
 using OfficeOpenXml;
 using System.Data.OleDb;
+using ApiNexoDodatki;
 
 namespace Subiekt_excel_import
 {
@@ -102,6 +103,7 @@ namespace Subiekt_excel_import
                 {
 
                 }
+                WypelnijListePol();
             }
             catch(Exception x)
             {
@@ -256,7 +258,7 @@ namespace Subiekt_excel_import
                 linkLabelKup.Visible = false;
             }
 
-            LinkLabel.Link link = new LinkLabel.Link();
+            LinkLabel.Link link = new LinkLabel.Link(0, labelWersja.Text.Length);
             link.LinkData = UstawieniaGlobalne.PobierzAdresWWW;
             labelWersja.Links.Add(link);
 

@@ -1,0 +1,8 @@
+#!/usr/bin/env bash
+# Builds and starts the wizard with the stand-in database (subiekt.db in this folder).
+# Arguments go to the program: the first is the NIP ("demo" without one).
+set -e
+cd "$(dirname "$0")"
+. ./env.sh
+dotnet build 002_Subiektexcelimport/002_Subiektexcelimport.csproj -nologo -v q
+exec mono 002_Subiektexcelimport/bin/Debug/net48/Subiekt_excel_import.exe "$@"
