@@ -89,6 +89,28 @@ namespace Tests
         }
 
         [Fact]
+        public void AktualizacjaIImport_ZnajdujeTowarWgKazdegoKlucza()
+        {
+            Kreator.Uruchom(k =>
+            {
+                Zapisz(k, "A1", "Śruba", "D1");
+                Towar towar = k.Towary.Wczytaj("A1");
+                towar.KodKreskowyPodstawowy = "590";
+                towar.Pole1 = "P-1";
+                towar.Zapisz();
+                k.Wczytaj("towary.csv", "Symbol;Nazwa;SymDost;EAN;P1\nA1;Śruba;D1;590;P-1\n",
+                    "Symbol", "Nazwa", "SymbolUDostawcy", "KodKreskowyPodstawowy", "Pole1");
+
+                foreach (string klucz in new[] { "Symbol", "Nazwa", "SymbolUDostawcy", "KodKreskowyPodstawowy", "Pole1" })
+                {
+                    k.Pole<ComboBox>("rozpoznajCombo").SelectedItem = klucz;
+                    k.Wykonaj("updInsBtn_Click");
+                    Assert.Equal(new[] { "A1", "Śruba", "zaktualizowano", "" }, k.Raport().Single());
+                }
+            });
+        }
+
+        [Fact]
         public void Aktualizacja_WgSymboluDostawcy_DwaTowary_Blad()
         {
             Kreator.Uruchom(k =>
