@@ -159,6 +159,12 @@ INSERT INTO sl_StawkaVAT (vat_Id, vat_Nazwa, vat_Stawka, vat_Symbol, vat_CzyWido
 INSERT INTO sl_StawkaVAT (vat_Id, vat_Nazwa, vat_Stawka, vat_Symbol, vat_CzyWidoczna) VALUES (4, '0%', 0, '0', 1);
 INSERT INTO sl_StawkaVAT (vat_Id, vat_Nazwa, vat_Stawka, vat_Symbol, vat_CzyWidoczna) VALUES (5, 'zw', 0, 'zw', 1);
 
+INSERT INTO sl_KrajPochodzenia (krp_Id, krp_Kod) VALUES (1, 'PL');
+INSERT INTO sl_KrajPochodzenia (krp_Id, krp_Kod) VALUES (2, 'DE');
+INSERT INTO sl_KrajPochodzenia (krp_Id, krp_Kod) VALUES (3, 'CZ');
+INSERT INTO sl_KrajPochodzenia (krp_Id, krp_Kod) VALUES (4, 'CN');
+INSERT INTO sl_KrajPochodzenia (krp_Id, krp_Kod) VALUES (5, 'US');
+
 INSERT INTO sl_PoziomCeny (pc_Id, pc_Nazwa) VALUES (1, 'Detaliczna');
 INSERT INTO sl_PoziomCeny (pc_Id, pc_Nazwa) VALUES (2, 'Hurtowa');
 INSERT INTO sl_PoziomCeny (pc_Id, pc_Nazwa) VALUES (3, 'Specjalna');

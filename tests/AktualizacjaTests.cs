@@ -11,13 +11,12 @@ namespace Tests
     /// </summary>
     public class AktualizacjaTests
     {
-        // Dictionaries that the ERP's users fill in themselves: a contractor, a discount, a
-        // country, and two extended fields, one plain and one with a dictionary.
+        // Dictionaries that the ERP's users fill in themselves: a contractor, a discount, and two
+        // extended fields, one plain and one with a dictionary. The countries come with the database.
         private static readonly string[] Slowniki =
         {
             "INSERT INTO kh__Kontrahent (kh_Id, kh_Symbol) VALUES (5, 'DOST')",
             "INSERT INTO sl_Rabat (rt_id, rt_Nazwa, rt_Procent) VALUES (7, 'Stały', 10)",
-            "INSERT INTO sl_KrajPochodzenia (krp_Id, krp_Kod) VALUES (3, 'DE')",
             "CREATE TABLE slownik_rozmiar (id INT, wartosc TEXT)",
             "INSERT INTO slownik_rozmiar (id, wartosc) VALUES (41, 'M'), (42, 'L')",
             "INSERT INTO pw_Pole (pwp_Nazwa, pwp_Select, pwp_TypObiektu) VALUES ('Kolor', '', -14)",
@@ -62,7 +61,7 @@ namespace Tests
                 Assert.Equal(7, towar.RabatId);
                 Assert.Equal(5, towar.DostawcaId);
                 Assert.Equal(2, towar.SprzedazVatId);
-                Assert.Equal(3, towar.KrajPochodzeniaId);
+                Assert.Equal(2, towar.KrajPochodzeniaId);
                 Assert.Equal(towar.Miary[1].Id, towar.JmSprzedazyId);
                 Assert.Equal(1, towar.ModelId);
                 Assert.Equal(new byte[] { 1, 2, 3 }, towar.Zdjecia[1].Dane);
@@ -70,6 +69,81 @@ namespace Tests
                 Assert.Equal("czerwony", towar.PolaRozszerzone["Kolor"]);
                 Assert.Equal(42, towar.PolaRozszerzone["Rozmiar"]);
             }, Slowniki);
+        }
+
+        [Fact]
+        public void Aktualizacja_PrzeliczaCeneZImportu_ZCłemIBezCła()
+        {
+            Kreator.Uruchom(k =>
+            {
+                foreach (string symbol in new[] { "A1", "A2" })
+                {
+                    Zapisz(k, symbol, "Śruba");
+                    Towar towar = k.Towary.Wczytaj(symbol);
+                    towar.Import.WartoscPLN = 1000;
+                    towar.Import.Narzuty[1].Wartosc = 120;
+                    towar.Zapisz();
+                }
+                k.Wczytaj("towary.csv", "Symbol;BezCla;ZClem\nA1;nie;1\nA2;tak;0\nA1;x;0\n", "Symbol", "ImportPrzeliczBezCła", "ImportPrzeliczZCłem");
+
+                k.Wykonaj("updateBtn_Click");
+
+                Assert.Equal(1120m, k.Towary.Wczytaj("A1").CenaKartotekowa);
+                Assert.Equal(1000m, k.Towary.Wczytaj("A2").CenaKartotekowa);
+                Assert.Contains("Błędna wartość pola ImportPrzeliczBezCła", k.Raport()[2][3]);
+            });
+        }
+
+        [Fact]
+        public void Aktualizacja_DodajeDoKompletuZIloscia_BrakKompletuToKomunikat()
+        {
+            Kreator.Uruchom(k =>
+            {
+                Zapisz(k, "A1", "Śruba");
+                Towar komplet = k.Towary.DodajKomplet();
+                komplet.Symbol = "K1";
+                komplet.Nazwa = "Zestaw";
+                komplet.Zapisz();
+                k.Wczytaj("towary.csv", "Symbol;Komplet;Ilosc\nA1;K1;2,5\nA1;K9;1\n", "Symbol", "zKompletu", "zKompletuIlosc");
+
+                k.Wykonaj("updateBtn_Click");
+
+                TwSkladnik skladnik = k.Towary.Wczytaj("K1").Skladniki.Single();
+                Assert.Equal(k.Towary.Wczytaj("A1").Identyfikator, skladnik.TowarId);
+                Assert.Equal(2.5, skladnik.Ilosc);
+                Assert.Contains("Nie znaleziono takiego kompletu (K9)", k.Raport()[1][3]);
+            });
+        }
+
+        [Fact]
+        public void Aktualizacja_UsuwaDotychczasoweCechyZdjeciaKodyISkladniki_ZostawiaNowe()
+        {
+            Kreator.Uruchom(k =>
+            {
+                File.WriteAllBytes(Path.Combine(k.Katalog, "stare.jpg"), new byte[] { 1 });
+                File.WriteAllBytes(Path.Combine(k.Katalog, "nowe.jpg"), new byte[] { 2 });
+                string[] mapowanie = { "Symbol", "Nazwa", "Rodzaj", "Cecha", "Zdjecie", "KodKreskowyDodatkowy", "zKompletu" };
+                string naglowek = "Symbol;Nazwa;Rodzaj;Cecha;Foto;EAN2;Komplet\n";
+                k.Wczytaj("towary.csv", naglowek + "K1;Zestaw;komplet;Stara;" + Path.Combine(k.Katalog, "stare.jpg") + ";111;\nP1;Śruba;towar;;;;\nP2;Nakrętka;towar;;;;\n", mapowanie);
+                k.Wykonaj("importBtn_Click");
+                Towar komplet = k.Towary.Wczytaj("K1");
+                komplet.Skladniki.Dodaj(k.Towary.Wczytaj("P1"));
+                komplet.Zapisz();
+                foreach (string pole in new[] { "checkBoxUsunCechy", "checkBoxUsunZdjecia", "checkBoxUsunKody", "checkBoxCzyscKomplet" })
+                {
+                    k.Zaznacz(pole);
+                }
+                // P2's row comes after K1's, so the part it adds stays.
+                k.Wczytaj("towary.csv", naglowek + "K1;Zestaw;komplet;Nowa;" + Path.Combine(k.Katalog, "nowe.jpg") + ";222;\nP2;Nakrętka;towar;;;;K1\n", mapowanie);
+
+                k.Wykonaj("updateBtn_Click");
+
+                komplet = k.Towary.Wczytaj("K1");
+                Assert.Equal(k.Wywolaj("getIDCechy", "Nowa"), komplet.Cechy.Single().Id);
+                Assert.Equal(new byte[] { 2 }, komplet.Zdjecia.Single().Dane);
+                Assert.Equal("222", komplet.KodyKreskowe.Single().Kod);
+                Assert.Equal(k.Towary.Wczytaj("P2").Identyfikator, komplet.Skladniki.Single().TowarId);
+            });
         }
 
         [Fact]

@@ -1,6 +1,10 @@
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using OfficeOpenXml;
 using Xunit;
@@ -8,7 +12,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The window's own jobs: loading a file into the mapping grid, the schema, the timer.
+    /// The window's own jobs: loading a file into the mapping grid, the schema, the timer, stopping a run.
     /// </summary>
     public class OknoTests
     {
@@ -82,6 +86,48 @@ namespace Tests
                 k.UstawPole("wczytanySchematDT", k.Okno.GetDataTableFromCsv(Path.GetTempPath() + "//schematTEMP.txt", ';', '"', "utf-8", false));
                 k.Wywolaj("WczytajSchematNaDGV", false);
                 Assert.Equal(new[] { "Symbol", "Nazwa", "(nie importuj)" }, Mapowanie(k));
+            });
+        }
+
+        [Fact]
+        public void Zatrzymaj_PoPierwszymWierszu_KolejneNieWykonane_PrzyciskiWracaja()
+        {
+            Kreator.Uruchom(k =>
+            {
+                TcpListener serwer = new TcpListener(IPAddress.Loopback, 0);
+                serwer.Start();
+                try
+                {
+                    int port = ((IPEndPoint)serwer.LocalEndpoint).Port;
+                    k.Wczytaj("towary.csv", "Symbol;Nazwa;Foto\nA1;Śruba;http://127.0.0.1:" + port + "/a.jpg\nB2;Nakrętka;\nC3;Podkładka;\n", "Symbol", "Nazwa", "Zdjecie");
+                    k.Wywolaj("importBtn_Click", null, null);
+
+                    // The first row waits for its photo until Zatrzymaj has been pressed.
+                    Task<TcpClient> polaczenie = serwer.AcceptTcpClientAsync();
+                    Assert.True(polaczenie.Wait(30000), "pierwszy wiersz nie pobrał zdjęcia");
+                    Assert.True(k.Pole<Button>("zatrzymajButton").Enabled);
+                    k.Wywolaj("zatrzymajButton_Click", null, null);
+                    using (TcpClient klient = polaczenie.Result)
+                    {
+                        NetworkStream strumien = klient.GetStream();
+                        StreamReader zadanie = new StreamReader(strumien);
+                        while (zadanie.ReadLine() != "")
+                        {
+                        }
+                        byte[] odpowiedz = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: 1\r\n\r\nx");
+                        strumien.Write(odpowiedz, 0, odpowiedz.Length);
+                    }
+                    k.Czekaj();
+
+                    Assert.Equal(new[] { "A1", "Śruba", "dodano", "" }, k.Raport().Single());
+                    Assert.False(k.Towary.Istnieje("B2"));
+                    Assert.True(k.Pole<Button>("importBtn").Enabled);
+                    Assert.False(k.Pole<Button>("zatrzymajButton").Enabled);
+                }
+                finally
+                {
+                    serwer.Stop();
+                }
             });
         }
 
