@@ -16,7 +16,7 @@ namespace Tests
         private static readonly string[] Slowniki =
         {
             "INSERT INTO kh__Kontrahent (kh_Id, kh_Symbol) VALUES (5, 'DOST')",
-            "INSERT INTO sl_Rabat (rt_id, rt_Nazwa, rt_Procent) VALUES (7, 'Stały', 10)",
+            "INSERT INTO sl_Rabat (rt_id, rt_Nazwa, rt_Procent) VALUES (7, 'Stały', 12.5)",
             "CREATE TABLE slownik_rozmiar (id INT, wartosc TEXT)",
             "INSERT INTO slownik_rozmiar (id, wartosc) VALUES (41, 'M'), (42, 'L')",
             "INSERT INTO pw_Pole (pwp_Nazwa, pwp_Select, pwp_TypObiektu) VALUES ('Kolor', '', -14)",
@@ -42,7 +42,7 @@ namespace Tests
                 File.WriteAllBytes(Path.Combine(k.Katalog, "foto.jpg"), new byte[] { 1, 2, 3 });
                 k.Wczytaj("towary.csv",
                     "Symbol;Nazwa;EAN;EAN2;SymDost;P1;P8;Cecha;Grupa;Rabat;Dostawca;VAT;Kraj;JmS;Model;Foto;JPK;Kolor;Rozmiar\n"
-                    + "A1;Nowa nazwa;5901234;5909999;DS-1;p1;p8;Nowość;Śruby;10;DOST;0.08;DE;kg;M-1;" + Path.Combine(k.Katalog, "foto.jpg") + ";paliwa;czerwony;L\n",
+                    + "A1;Nowa nazwa;5901234;5909999;DS-1;p1;p8;Nowość;Śruby;12,5;DOST;0.08;DE;kg;M-1;" + Path.Combine(k.Katalog, "foto.jpg") + ";paliwa;czerwony;L\n",
                     "Symbol", "Nazwa", "KodKreskowyPodstawowy", "KodKreskowyDodatkowy", "SymbolUDostawcy", "Pole1", "Pole8", "Cecha", "Grupa", "Rabat",
                     "Dostawca", "StawkaVAT", "KrajPochodzenia", "JmSprzedazy", "Model", "Zdjecie", "OznaczenieJpkVat", "Kolor", "Rozmiar");
 
@@ -211,8 +211,8 @@ namespace Tests
                 Zapisz(k, "A1", "Śruba");
                 Zapisz(k, "A2", "Nakrętka");
                 string dluga = new string('x', 60);
-                k.Wczytaj("towary.csv", "Symbol;Nazwa;VAT;Dostawca;Rozmiar;Usun\nA1;" + dluga + ";17;BRAK;XXL;nie\nA2;Nakrętka;23;DOST;M;tak\n",
-                    "Symbol", "Nazwa", "StawkaVAT", "Dostawca", "Rozmiar", "Usun");
+                k.Wczytaj("towary.csv", "Symbol;Nazwa;VAT;Dostawca;Rozmiar;Usun;JmD;Przel\nA1;" + dluga + ";17;BRAK;XXL;nie;op;abc\nA2;Nakrętka;23;DOST;M;tak;;\n",
+                    "Symbol", "Nazwa", "StawkaVAT", "Dostawca", "Rozmiar", "Usun", "DodatkowaJednostkaMiary", "DodatkowaJmPrzelicznik");
 
                 k.Wykonaj("updateBtn_Click");
 
@@ -222,7 +222,9 @@ namespace Tests
                 Assert.Contains("Nie znaleziono stawki VAT (17)", a1[3]);
                 Assert.Contains("Nie znaleziono kontrahenta o symbolu (BRAK)", a1[3]);
                 Assert.Contains("Brak wartości (XXL) w słowniku pola Rozmiar", a1[3]);
+                Assert.Contains("Błąd przy odczycie DodatkowaJmPrzelicznik", a1[3]);
                 Assert.Equal("Śruba", k.Towary.Wczytaj("A1").Nazwa);
+                Assert.Equal(1, k.Towary.Wczytaj("A1").Miary[2].Przelicznik);
                 Assert.Equal("usunięto", k.Raport()[1][2]);
                 Assert.False(k.Towary.Istnieje("A2"));
 

@@ -148,6 +148,13 @@ namespace Tests
                 Assert.Equal(new[] { "Symbol", "Nazwa" }, Mapowanie(k));
                 Assert.True(k.Towary.Istnieje("A1"));
                 Assert.Equal("Nakrętka", k.Towary.Wczytaj("B2").Nazwa);
+
+                // A run that can't start, here an update with no key chosen, leaves the timer on.
+                k.Zaznacz("checkBoxTimerUruchamiaj");
+                k.Pole<ComboBox>("comboBoxTimerRodzajOperacji").SelectedItem = "TYLKO AKTUALIZUJ";
+                k.Pole<ComboBox>("rozpoznajCombo").SelectedIndex = -1;
+                k.Wywolaj("timerAutoOperacji_Tick", null, null);
+                Assert.True(k.Pole<Timer>("timerAutoOperacji").Enabled);
             });
         }
     }

@@ -36,6 +36,7 @@ namespace Subiekt_excel_import
         {
             System.ComponentModel.BackgroundWorker worker = sender as System.ComponentModel.BackgroundWorker;
             // Raises only this worker thread's priority, for the length of the import.
+            System.Threading.ThreadPriority priorytet = System.Threading.Thread.CurrentThread.Priority;
             System.Threading.Thread.CurrentThread.Priority = System.Threading.ThreadPriority.Highest;
             InsERT.Towar towar = null;
             InsERT.TowaryManager tMan = sub.TowaryManager;
@@ -62,12 +63,13 @@ namespace Subiekt_excel_import
                 {
                     typ = !tylkoImport || checkBoxNieImportujGdyIstnieje.Checked
                 };
+                towar = null;
                 try
                 {
                     if (wiadomosc.typ)
                     // Each key case uses the first column whose mapping in dataGridView1 names
-                    // that key. If no column is mapped to it, typ stays true and towar is not
-                    // reassigned by this row.
+                    // that key. If no column is mapped to it, typ stays true and towar stays null,
+                    // so the row fails.
                     switch (kluczUpdatu)
                     {
                         case "Symbol":
@@ -149,11 +151,15 @@ namespace Subiekt_excel_import
                                         symbUDost = CyrillicCleaner.ClearFromCyrillic(symbUDost);
                                         ADODB.Recordset rs = OtworzTowaryWgKolumny("tw_DostSymbol", symbUDost);
                                         int licz = 0;
-                                        // Every match is loaded in turn, so with several matches
-                                        // towar ends up as the last one. The count below then
-                                        // rejects that case.
+                                        // Every match is loaded in turn and the one before it
+                                        // closed, so with several matches towar ends up as the
+                                        // last one. The count below then rejects that case.
                                         while (!rs.EOF)
                                         {
+                                            if (licz > 0)
+                                            {
+                                                towar.Zamknij();
+                                            }
                                             towar = tMan.Wczytaj(rs.Fields["tw_Id"].Value);
                                             licz++;
                                             rs.MoveNext();
@@ -188,6 +194,10 @@ namespace Subiekt_excel_import
                                         int licz = 0;
                                         while (!rs.EOF)
                                         {
+                                            if (licz > 0)
+                                            {
+                                                towar.Zamknij();
+                                            }
                                             towar = tMan.Wczytaj(rs.Fields["tw_Id"].Value);
                                             licz++;
                                             rs.MoveNext();
@@ -236,6 +246,10 @@ namespace Subiekt_excel_import
                                             int licz = 0;
                                             while (!rs.EOF)
                                             {
+                                                if (licz > 0)
+                                                {
+                                                    towar.Zamknij();
+                                                }
                                                 towar = tMan.Wczytaj(rs.Fields["tw_Id"].Value);
                                                 licz++;
                                                 rs.MoveNext();
@@ -437,6 +451,7 @@ namespace Subiekt_excel_import
                             else
                                 if (!double.TryParse(dTable.Rows[i].ItemArray[j].ToString(), out przelicznik))
                             {
+                                przelicznik = 1;
                                 wiadomosc.wiadomosc += "Błąd przy odczycie DodatkowaJmPrzelicznik; ";
                             }
                         }
@@ -602,8 +617,8 @@ namespace Subiekt_excel_import
                 }
                 catch (Exception ex1)
                 {
-                    // towar may be null here or left from an earlier row, so any failure while
-                    // closing is swallowed and the row is still reported.
+                    // towar may be null here, so any failure while closing is swallowed and the
+                    // row is still reported.
                     try
                     {
                         towar.Zamknij();
@@ -636,7 +651,7 @@ namespace Subiekt_excel_import
                 }
 
             }
-
+            System.Threading.Thread.CurrentThread.Priority = priorytet;
         }
     }
 

@@ -30,8 +30,8 @@ namespace Subiekt_excel_import
                 {
                     timerAutoOperacji_Sekund = 0;
                     // The timer is switched off before the long operation starts, so further ticks
-                    // cannot start a second run on top of it. Nothing in this method turns it back
-                    // on.
+                    // cannot start a second run on top of it. A run that starts turns it back on
+                    // when it completes; otherwise it is turned back on after the switch below.
                     timerAutoOperacji.Enabled = false; //zatrzymaj timer na czas operacji
 
                     // The schema is saved from the grid first, because reloading the file on the
@@ -61,6 +61,10 @@ namespace Subiekt_excel_import
                             //aktualizuj i importuj operacja 
                             updInsBtn_Click(null, null);
                             break;
+                    }
+                    if (checkBoxTimerUruchamiaj.Checked && !updateWorker.IsBusy && !updImpWorker.IsBusy && !importWorker.IsBusy)
+                    {
+                        timerAutoOperacji.Enabled = true;
                     }
                 }
 

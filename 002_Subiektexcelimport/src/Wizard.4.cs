@@ -19,13 +19,14 @@ namespace Subiekt_excel_import
         private void updateWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             BackgroundWorker worker = sender as BackgroundWorker;
+            ThreadPriority priorytet = Thread.CurrentThread.Priority;
             Thread.CurrentThread.Priority = ThreadPriority.Highest;
             InsERT.Towar towar;
             InsERT.TowaryManager subTm = sub.TowaryManager;
 
             // The object created here is only a starting value, so that the catch block always has
             // something to close. Every successful key lookup below replaces it with the loaded
-            // product.
+            // product, and it is closed before the first row's lookup.
             towar = subTm.DodajTowar();
 
             for (int r = 0; r < dTable.Rows.Count; r++)
@@ -40,6 +41,10 @@ namespace Subiekt_excel_import
                 wiadomoscDoBG.typ = true;
                 try
                 {
+                    if (r == 0)
+                    {
+                        towar.Zamknij();
+                    }
                     // Each key branch finds the grid row whose mapping (column 1) names the key,
                     // and reads the same index from the data row. This relies on grid row i
                     // describing data column i. If no column is mapped to the key, nothing is
@@ -116,11 +121,16 @@ namespace Subiekt_excel_import
                                     rs1.CursorLocation = CursorLocationEnum.adUseClient;
                                     rs1.Open(sql, subConn, CursorTypeEnum.adOpenForwardOnly, LockTypeEnum.adLockReadOnly, -1);
                                     int j = 0;
-                                    // Every match is loaded so that j counts them. With more than
-                                    // one match, towar ends up holding the last one read, but the
-                                    // row is rejected anyway by the j > 1 check below.
+                                    // Every match is loaded so that j counts them, and the one
+                                    // before it closed. With more than one match, towar ends up
+                                    // holding the last one read, but the row is rejected anyway by
+                                    // the j > 1 check below.
                                     while (!rs1.EOF)
                                     {
+                                        if (j > 0)
+                                        {
+                                            towar.Zamknij();
+                                        }
                                         dynamic towarRowEx = subTm.Wczytaj(rs1.Fields["tw_Id"].Value);
                                         towar = towarRowEx;
                                         j++;
@@ -158,6 +168,10 @@ namespace Subiekt_excel_import
                                     int j = 0;
                                     while (!rs1.EOF)
                                     {
+                                        if (j > 0)
+                                        {
+                                            towar.Zamknij();
+                                        }
                                         dynamic towarRowEx = subTm.Wczytaj(rs1.Fields["tw_Id"].Value);
                                         towar = towarRowEx;
                                         j++;
@@ -209,6 +223,10 @@ namespace Subiekt_excel_import
                                         int j = 0;
                                         while (!rs1.EOF)
                                         {
+                                            if (j > 0)
+                                            {
+                                                towar.Zamknij();
+                                            }
                                             dynamic towarRowEx = subTm.Wczytaj(rs1.Fields["tw_Id"].Value);
                                             towar = towarRowEx;
                                             j++;
@@ -302,6 +320,7 @@ namespace Subiekt_excel_import
                             }
                             else if (!double.TryParse(dTable.Rows[r].ItemArray[i].ToString(), out przelicznik))
                             {
+                                przelicznik = 1.0;
                                 wiadomoscDoBG.wiadomosc += "Błąd przy odczycie DodatkowaJmPrzelicznik; ";
                             }
                         }
@@ -469,7 +488,10 @@ namespace Subiekt_excel_import
                         catch (Exception exKomplet)
                         {
                             wiadomoscDoBG.wiadomosc += exKomplet.Message + "; ";
-
+                            if (towarKomplet != null)
+                            {
+                                try { towarKomplet.Zamknij(); } catch { }
+                            }
                         }
                     }
 
@@ -539,6 +561,7 @@ namespace Subiekt_excel_import
                     UsunZdjeciaTemp();
                 }
             }
+            Thread.CurrentThread.Priority = priorytet;
         }
     }
 }

@@ -442,7 +442,14 @@ namespace Subiekt_excel_import
                 }
                 
             }
-            
+            finally
+            {
+                // Closed after an error too, so the file is not left open.
+                if (excelConn != null)
+                {
+                    excelConn.Close();
+                }
+            }
         }
 
         private void wczytajXLSX(string source, bool wyswietlajMessageBox = true)

@@ -115,6 +115,7 @@ namespace Subiekt_excel_import
                         break;
                     case "Cecha":
                         {
+                            tekst = tekst.Length > 50 ? tekst.Substring(0, 50) : tekst;
                             int idCechy = getIDCechy(tekst);
                             if (idCechy == -1 && dodajCecheDoSGT(tekst))
                             {

@@ -224,8 +224,8 @@ namespace Subiekt_excel_import
                 command.CommandType = CommandTypeEnum.adCmdText;
                 ADODB.Parameter nId = command.CreateParameter("ctw_Id", DataTypeEnum.adInteger, ParameterDirectionEnum.adParamInput, 10000, id);
                 command.Parameters.Append(nId);
-                // The name parameter is declared as 50 characters; longer names are not cut here,
-                // unlike in dodajGrupeDoSGT.
+                // The name parameter is declared as 50 characters; longer names are cut by the
+                // caller, as for groups.
                 ADODB.Parameter nName = command.CreateParameter("ctw_Nazwa", DataTypeEnum.adVarChar, ParameterDirectionEnum.adParamInput, 50, nazwaCechy);
                 command.Parameters.Append(nName);
                 Object o = Type.Missing;
@@ -397,9 +397,8 @@ namespace Subiekt_excel_import
             return result;
         }
         /// <summary>
-        /// Looks up a discount by percentage. The value is formatted with the current culture, so
-        /// under a comma-decimal locale 5.5 becomes the string '5,5' and must match how the server
-        /// converts it.
+        /// Looks up a discount by percentage. The value is formatted with a decimal point whatever
+        /// the culture, so 5.5 becomes the string '5.5', which the server converts to a number.
         /// </summary>
         private int getIDRabatu(double procent)
         {
@@ -407,7 +406,7 @@ namespace Subiekt_excel_import
             try
             {
                 ADODB.Recordset rs = new ADODB.Recordset();
-                string query = "SELECT rt_id FROM sl_Rabat WHERE rt_Procent = '" + procent.ToString() + "'";
+                string query = "SELECT rt_id FROM sl_Rabat WHERE rt_Procent = '" + procent.ToString(System.Globalization.CultureInfo.InvariantCulture) + "'";
                 rs.CursorLocation = CursorLocationEnum.adUseClient;
                 rs.Open(query, subConn);
                 while (!rs.EOF)
