@@ -25,9 +25,10 @@ namespace Subiekt_excel_import
             InsERT.TowaryManager subTm = sub.TowaryManager;
 
             // The object created here is only a starting value, so that the catch block always has
-            // something to close. Every successful key lookup below replaces it with the loaded
-            // product, and it is closed before the first row's lookup.
+            // something to close; it is closed at once, and closing it again there fails silently.
+            // Every successful key lookup below replaces it with the loaded product.
             towar = subTm.DodajTowar();
+            towar.Zamknij();
 
             for (int r = 0; r < dTable.Rows.Count; r++)
             {
@@ -41,10 +42,6 @@ namespace Subiekt_excel_import
                 wiadomoscDoBG.typ = true;
                 try
                 {
-                    if (r == 0)
-                    {
-                        towar.Zamknij();
-                    }
                     // Each key branch finds the grid row whose mapping (column 1) names the key,
                     // and reads the same index from the data row. This relies on grid row i
                     // describing data column i. If no column is mapped to the key, nothing is
