@@ -4,5 +4,5 @@
 set -e
 cd "$(dirname "$0")"
 . ./env.sh
-dotnet build 002_Subiektexcelimport/002_Subiektexcelimport.csproj -nologo -v q
-exec mono 002_Subiektexcelimport/bin/Debug/net48/Subiekt_excel_import.exe "$@"
+dotnet build Subiekt_excel_import/Subiekt_excel_import.csproj -nologo -v q
+exec mono Subiekt_excel_import/bin/Debug/net48/Subiekt_excel_import.exe "$@"
