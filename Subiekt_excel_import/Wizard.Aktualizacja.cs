@@ -356,7 +356,7 @@ namespace Subiekt_excel_import
 
                     if (jm != "")
                     {
-                        bool torchetem = false;
+                        bool istniejeJM = false;
                         // Units are indexed from 1 to Liczba inclusive. If a unit with the same
                         // code already exists, it is updated instead of being added again.
                         for (int miara = 1; miara <= towar.Miary.Liczba; miara++)
@@ -365,10 +365,10 @@ namespace Subiekt_excel_import
                             {
                                 towar.Miary[miara].Przelicznik = przelicznik;
                                 towar.Miary[miara].JednostkaPorownawcza = jmPorownawcza;
-                                torchetem = true;
+                                istniejeJM = true;
                             }
                         }
-                        if (!torchetem)
+                        if (!istniejeJM)
                         {
                             try
                             {

@@ -515,7 +515,7 @@ namespace Subiekt_excel_import
                     // product returned by the previous one. The last argument tells it whether the
                     // product is new.
                     PozycjaRaportu pr = new PozycjaRaportu(towar);
-                    bool jestUsuwaniePustejCech = false;
+                    bool usunac = false;
                     for (int j = 0; j < dTable.Columns.Count; j++)
                     {
                         pr = znajdzCeche(dataGridView1.Rows[j].Cells[1].Value.ToString(), dTable.Rows[i].ItemArray[j].ToString(),
@@ -525,7 +525,7 @@ namespace Subiekt_excel_import
                         // product below.
                         if (pr.czyUsunac())
                         {
-                            jestUsuwaniePustejCech = true;
+                            usunac = true;
                         }
                     }
                     towar = pr.getTowar();
@@ -592,7 +592,7 @@ namespace Subiekt_excel_import
                     wiadomosc.suma = dTable.Rows.Count;
                     // A product marked for deletion is removed without being saved, so the changes
                     // made above for this row are discarded.
-                    if (jestUsuwaniePustejCech)
+                    if (usunac)
                     {
                         towar.Usun(false);
                         wiadomosc.sukces = true;

@@ -19,7 +19,7 @@ namespace Subiekt_excel_import
         /// when no such row exists.
         /// </summary>
         string getNazwaPodmiotu() {
-            string nazwaSklep = "";
+            string nazwaPodmiotu = "";
             subConn = sub.Baza.Polaczenie;
             ADODB.Recordset rs = new ADODB.RecordsetClass();
             string strSQL = "SELECT adr_Nazwa, adr_NIP FROM adr__Ewid WHERE adr_TypAdresu = 8";
@@ -30,11 +30,11 @@ namespace Subiekt_excel_import
             // The loop body always breaks, so at most the first matching row is read.
             while (!rs.EOF)
             {
-                nazwaSklep = rs.Fields["adr_Nazwa"].Value.ToString();
+                nazwaPodmiotu = rs.Fields["adr_Nazwa"].Value.ToString();
                 break;
             }
             rs.Close();
-            return nazwaSklep;
+            return nazwaPodmiotu;
 
         }
 
@@ -44,7 +44,7 @@ namespace Subiekt_excel_import
         /// </summary>
         string getNipPodmiotu()
         {
-            string nipSklep = "";
+            string nipPodmiotu = "";
             subConn = sub.Baza.Polaczenie;
             ADODB.Recordset rs = new ADODB.RecordsetClass();
             string strSQL = "SELECT adr_Nazwa, adr_NIP FROM adr__Ewid WHERE adr_TypAdresu = 8";
@@ -54,11 +54,11 @@ namespace Subiekt_excel_import
 
             while (!rs.EOF)
             {
-                nipSklep = rs.Fields["adr_NIP"].Value.ToString();
+                nipPodmiotu = rs.Fields["adr_NIP"].Value.ToString();
                 break;
             }
             rs.Close();
-            return nipSklep;
+            return nipPodmiotu;
 
         }
 

@@ -48,7 +48,7 @@ namespace Subiekt_excel_import
             this.demo = demo;
             this.nip = nip;
 
-            PobierzInfoWersj();
+            PobierzInfoOWersji();
 
 
             try
@@ -138,7 +138,7 @@ namespace Subiekt_excel_import
         }
 
         
-        private void PobierzInfoWersj()
+        private void PobierzInfoOWersji()
         {
             
             
@@ -153,13 +153,13 @@ namespace Subiekt_excel_import
                         // both versions have the same number of parts and digits per part; a parse
                         // failure is ignored and leaves the label unchanged.
                         int wersjaLokalna = int.Parse(UstawieniaGlobalne.Wersja.Replace(".", ""));
-                        int wersjaNetto = int.Parse(UstawieniaGlobalne.InfoOWersji[0].Replace(".", ""));
-                        if (wersjaNetto == wersjaLokalna)
+                        int wersjaNajnowsza = int.Parse(UstawieniaGlobalne.InfoOWersji[0].Replace(".", ""));
+                        if (wersjaNajnowsza == wersjaLokalna)
                         {
                             labelWersja.LinkColor = Color.DarkGreen;
                             CzyJestNowszaWersja = false;
                         }
-                        else if (wersjaLokalna < wersjaNetto)
+                        else if (wersjaLokalna < wersjaNajnowsza)
                         {
                             CzyJestNowszaWersja = true;
                             labelWersja.LinkColor = Color.DarkRed;
