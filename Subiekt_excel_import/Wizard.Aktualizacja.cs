@@ -128,8 +128,7 @@ namespace Subiekt_excel_import
                                         {
                                             towar.Zamknij();
                                         }
-                                        dynamic towarRowEx = subTm.Wczytaj(rs1.Fields["tw_Id"].Value);
-                                        towar = towarRowEx;
+                                        towar = subTm.Wczytaj(rs1.Fields["tw_Id"].Value);
                                         j++;
                                         rs1.MoveNext();
                                     }
@@ -169,8 +168,7 @@ namespace Subiekt_excel_import
                                         {
                                             towar.Zamknij();
                                         }
-                                        dynamic towarRowEx = subTm.Wczytaj(rs1.Fields["tw_Id"].Value);
-                                        towar = towarRowEx;
+                                        towar = subTm.Wczytaj(rs1.Fields["tw_Id"].Value);
                                         j++;
                                         rs1.MoveNext();
                                     }
@@ -224,8 +222,7 @@ namespace Subiekt_excel_import
                                             {
                                                 towar.Zamknij();
                                             }
-                                            dynamic towarRowEx = subTm.Wczytaj(rs1.Fields["tw_Id"].Value);
-                                            towar = towarRowEx;
+                                            towar = subTm.Wczytaj(rs1.Fields["tw_Id"].Value);
                                             j++;
                                             rs1.MoveNext();
                                         }
@@ -251,7 +248,7 @@ namespace Subiekt_excel_import
                                 // Appended rather than assigned, but the catch block replaces
                                 // wiadomosc with the translated error text anyway.
                                 wiadomoscDoBG.wiadomosc += "Nie znaleziono klucza według, którego ma być wyszukiwany towar; ";
-                                throw new Exception(wiadomoscDoBG.wiadomosc.ToString());
+                                throw new Exception(wiadomoscDoBG.wiadomosc);
 
                             }
                             break;
@@ -416,8 +413,8 @@ namespace Subiekt_excel_import
                         // from 1.
                         for (int j = 1; j <= towar.Ceny.Liczba; j++)
                         {
-                            string nazwaPola = "Cena " + ((InsERT.TwCena)towar.Ceny[j]).Nazwa + " netto";
-                            string nazwaPola2 = "Cena " + ((InsERT.TwCena)towar.Ceny[j]).Nazwa + " brutto";
+                            string nazwaPola = "Cena " + towar.Ceny[j].Nazwa + " netto";
+                            string nazwaPola2 = "Cena " + towar.Ceny[j].Nazwa + " brutto";
                             string towarValue = dTable.Rows[r].ItemArray[i].ToString();
                             // Dots become commas and "PLN" is stripped before float.TryParse with
                             // the current culture. This expects a comma decimal separator, so
@@ -467,7 +464,6 @@ namespace Subiekt_excel_import
                                 // An unreadable or empty quantity falls back to 1.
                                 if (double.TryParse(zkompletIlosc, out ilosc))
                                 {
-                                    ilosc = double.Parse(zkompletIlosc);
                                     dodanySkl.Ilosc = ilosc;
                                 }
                                 else

@@ -391,14 +391,14 @@ namespace Subiekt_excel_import
                                         else
                                         {
                                             wiadomosc.wiadomosc += "Nieprawidłowa wartość. Dopuszczalne wartości, to: 1, 2, 4 lub 8); ";
-                                            throw new Exception(wiadomosc.wiadomosc.ToString());
+                                            throw new Exception(wiadomosc.wiadomosc);
                                         }
 
                                     }
                                     else
                                     {
                                         wiadomosc.wiadomosc += "Błąd przy odczycie Rodzaj Towaru (dopuszczalne wartości, to: 1, 2, 4 lub 8); ";
-                                        throw new Exception(wiadomosc.wiadomosc.ToString());
+                                        throw new Exception(wiadomosc.wiadomosc);
                                     }
                                 }
                             }
@@ -538,8 +538,8 @@ namespace Subiekt_excel_import
                         // X brutto" set it.
                         for (int k = 1; k <= towar.Ceny.Liczba; k++)
                         {
-                            string nettoColName = "Cena " + ((InsERT.TwCena)towar.Ceny[k]).Nazwa + " netto";
-                            string bruttoColName = "Cena " + ((InsERT.TwCena)towar.Ceny[k]).Nazwa + " brutto";
+                            string nettoColName = "Cena " + towar.Ceny[k].Nazwa + " netto";
+                            string bruttoColName = "Cena " + towar.Ceny[k].Nazwa + " brutto";
 
                             string pierwotnaCena = dTable.Rows[i].ItemArray[j].ToString();
                             // Dots become commas and "PLN" is removed before parsing with the
@@ -553,8 +553,7 @@ namespace Subiekt_excel_import
                                 // used.
                                 if (float.TryParse(pierwotnaCena, out tmpPar))
                                 {
-                                    InsERT.TwCena cena = towar.Ceny[k];
-                                    cena.Netto = tmpPar;
+                                    towar.Ceny[k].Netto = tmpPar;
                                 }
                                 else
                                 {
@@ -566,8 +565,7 @@ namespace Subiekt_excel_import
                                 float tmpPar;
                                 if (float.TryParse(pierwotnaCena, out tmpPar))
                                 {
-                                    InsERT.TwCena cena = towar.Ceny[k];
-                                    cena.Brutto = tmpPar;
+                                    towar.Ceny[k].Brutto = tmpPar;
                                 }
                                 else
                                 {

@@ -187,8 +187,7 @@ namespace Subiekt_excel_import
                 // The public address lookup runs off the UI thread; if it throws, the first IPv4
                 // address of the local host is used, and if there is none the text "nie pobrano"
                 // is sent.
-                string ipZewn = await Task.Run(() => { return ApiZenrilor.GetPublicIP(); });
-                ip = ipZewn;
+                ip = await Task.Run(() => { return ApiZenrilor.GetPublicIP(); });
             }
             catch
             {
@@ -274,10 +273,6 @@ namespace Subiekt_excel_import
         public DataTable GetDataTableFromCsv(string path, char column, char text, string kodowanie = "utf-8", bool firstRowHeader = true)
         {
             DataTable dtbl = null;
-            var fileDirectory = Path.GetDirectoryName(path);
-
-            var fileName = Path.GetFileName(path);
-
             using (GenericParsing.GenericParserAdapter adapter = new GenericParsing.GenericParserAdapter(path))
             {
                 // MaxRows = 0 is passed to the parser as the row limit; MaxBufferSize bounds the
@@ -344,7 +339,6 @@ namespace Subiekt_excel_import
                         LadowaniePliku = false;
                         for (int i = 0; i < dTable.Columns.Count; i++)
                         {
-                            DataGridViewComboBoxCell cell = new DataGridViewComboBoxCell();
                             dataGridView1.Rows.Add(dTable.Columns[i].ColumnName);
 
                             setCellComboBoxItems(dataGridView1, i, 1, ComboboxLista);
@@ -387,10 +381,9 @@ namespace Subiekt_excel_import
             System.Data.DataTable sheet = null;
             try
             {
-                string excelConnectionString = null;
                 // HDR=YES takes the first row as column names and IMEX=1 reads mixed-type columns
                 // as text, so codes with leading zeros keep them.
-                excelConnectionString = @"Provider=Microsoft.Jet.OleDb.4.0; data source=" + source + "; Extended Properties=\"Excel 8.0;HDR=YES;IMEX=1\"";
+                string excelConnectionString = @"Provider=Microsoft.Jet.OleDb.4.0; data source=" + source + "; Extended Properties=\"Excel 8.0;HDR=YES;IMEX=1\"";
 
                 //Create the connection object
                 excelConn = new OleDbConnection(excelConnectionString);
@@ -424,7 +417,6 @@ namespace Subiekt_excel_import
 
                 for (int i = 0; i < dTable.Columns.Count; i++)
                 {
-                    DataGridViewComboBoxCell cell = new DataGridViewComboBoxCell();
                     dataGridView1.Rows.Add(dTable.Columns[i].ColumnName);
                     setCellComboBoxItems(dataGridView1, i, 1, ComboboxLista);
                 }
@@ -472,7 +464,6 @@ namespace Subiekt_excel_import
                     dTable = this.WorksheetToDataTable(excelPackage.Workbook.Worksheets[arkuszeCombo.SelectedIndex + 1]);
                     for (int i = 0; i < dTable.Columns.Count; i++)
                     {
-                        DataGridViewComboBoxCell cell = new DataGridViewComboBoxCell();
                         dataGridView1.Rows.Add(dTable.Columns[i].ColumnName);
                         setCellComboBoxItems(dataGridView1, i, 1, ComboboxLista);
                     }

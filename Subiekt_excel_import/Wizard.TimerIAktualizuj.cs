@@ -19,7 +19,7 @@ namespace Subiekt_excel_import
 
             try
             {
-                rodzajOperacji = comboBoxTimerRodzajOperacji.Text.ToString();
+                rodzajOperacji = comboBoxTimerRodzajOperacji.Text;
                 //liczneik ruszajacy timer
 
                 timerAutoOperacji_Sekund++;
@@ -78,7 +78,7 @@ namespace Subiekt_excel_import
                                         ts.Minutes,
                                         ts.Seconds);
 
-                labelTimerPozostaloCzasu.Text = $"{s}";
+                labelTimerPozostaloCzasu.Text = s;
             }
             catch (Exception ex)
             {
@@ -262,8 +262,8 @@ namespace Subiekt_excel_import
 
                     }
 
-                    label13.Text = 0.ToString();
-                    label16.Text = 0.ToString();
+                    label13.Text = "0";
+                    label16.Text = "0";
 
                     zablokujInterfejs();
             

@@ -171,10 +171,9 @@ namespace Subiekt_excel_import
                             // surcharges; if that entry is absent the catch below records the
                             // error and the price is left unchanged.
                             TwNarzut narzutCelny = tw.Import.Narzuty[1];
-                            Towar twObecny = tw;
                             // Example: import value 1000.00 PLN with a duty surcharge of 120.00
                             // gives a list price of 1120.00.
-                            twObecny.CenaKartotekowa = tw.Import.WartoscPLN + narzutCelny.Wartosc;
+                            tw.CenaKartotekowa = tw.Import.WartoscPLN + narzutCelny.Wartosc;
                         }
                         catch (Exception e5)
                         {
@@ -199,7 +198,6 @@ namespace Subiekt_excel_import
         {
             // A new product object is created before the lookup; it is not saved by this method.
             Towar tw = sub.TowaryManager.DodajTowar();
-            var nCech = tw.Cechy;
             ADODB.Recordset rs = new ADODB.Recordset();
             try
             {
