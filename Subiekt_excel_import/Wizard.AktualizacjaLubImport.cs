@@ -628,8 +628,9 @@ namespace Subiekt_excel_import
 
 
                     wiadomosc.nr = i + 1;
-                    // The name is already set only when line 164 or line 485 ran. Otherwise
-                    // placeholders are shown.
+                    // The name is already set only for a name found on several products, a product
+                    // that an import finds existing, or a row that got as far as its save.
+                    // Otherwise placeholders are shown.
                     if (wiadomosc.nazwaTw == null)
                     {
                         wiadomosc.symbolTw = "(---)";
